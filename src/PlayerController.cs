@@ -143,7 +143,7 @@ private void PauseGame() {
 }
 
 private void LoseGame() {
-    winText.text = "You Lose!";
+    loseText.text = "You Lose!";
     backgroundAudio.Stop ();
     loseAudio.Play ();
     restartButton1.gameObject.SetActive(false);

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class GameTests
@@ -15,9 +16,9 @@ public class GameTests
     Transform Find(string name) => game.scene.First(o => o.name == name).transform;
     PlayerController Player => game.player.GetComponent<PlayerController>();
 
-    void AssertEnded(string message)
+    void AssertEnded(Text text, string message)
     {
-        Assert.Equal(message, Player.winText.text);
+        Assert.Equal(message, text.text);
         Assert.Equal(0, Time.timeScale);
         Assert.True(Player.restartButton.gameObject.activeSelf && Player.quitButton.gameObject.activeSelf);
         Assert.False(Player.restartButton1.gameObject.activeSelf || Player.quitButton1.gameObject.activeSelf);
@@ -48,7 +49,7 @@ public class GameTests
     {
         game.Play(0, 1, 3);
         Assert.Equal("Count: 18", Player.countText.text);
-        AssertEnded("You Win!");
+        AssertEnded(Player.winText, "You Win!");
     }
 
     [Fact]
@@ -57,14 +58,14 @@ public class GameTests
         game.Play(0, 0, 0.5f);
         Assert.Equal("59", Player.GameCountTimeText.text);
         game.Play(0, 0, 60);
-        AssertEnded("You Lose!");
+        AssertEnded(Player.loseText, "You Lose!");
     }
 
     [Fact]
     public void RollingIntoAWallLoses()
     {
         game.Play(1, 0, 2);
-        AssertEnded("You Lose!");
+        AssertEnded(Player.loseText, "You Lose!");
     }
 
     [Fact]
